@@ -9,7 +9,6 @@ using System.Xml;
 
 namespace SydaNia
 {
-    public delegate void EH_OnUpdate(object sender, OnUpdateEventArgs e);   
     [DefaultProperty("Text"), ToolboxData("<{0}:SDXGrid runat=server></{0}:SDXGrid>")]
 
 
@@ -339,7 +338,7 @@ namespace SydaNia
         private static Type GetColumnType(string typeName)
         {
             // column types are sent back by their full name; no further assemblies are loaded for them
-            return Type.GetType(typeName, assemblyName => null, null, false);
+            return Type.GetType(typeName, assemblyName => null, (assembly, name, ignoreCase) => typeof(object).Assembly.GetType(name, false, ignoreCase), false);
         }
 
         private object getCellValue(DataColumn column, string value)
@@ -521,7 +520,7 @@ namespace SydaNia
                 if (row[column] != DBNull.Value)
                 {
                     DateTime v_dateTime = (DateTime)row[column];
-                    return "new Date(" + v_dateTime.Year.ToString() + "," + v_dateTime.Month.ToString() + "," + v_dateTime.Day.ToString() + ")";
+                    return "new Date(" + v_dateTime.Year.ToString() + "," + (v_dateTime.Month - 1).ToString() + "," + v_dateTime.Day.ToString() + ")";
                 }
                 else
                     return "null";
@@ -734,12 +733,12 @@ namespace SydaNia
                 GetFontHTML(style.Font, objectString + ".Font") +
                 (style.ForeColor == System.Drawing.Color.Empty ? "" : objectString + ".ForeColor = '" + GetColorString(style.ForeColor) + "'" + System.Environment.NewLine) +
 
-                (style.Height == System.Web.UI.WebControls.Unit.Empty ? "" : objectString + ".Height = " + style.Height.ToString().ToLower() + System.Environment.NewLine) +
+                (style.Height == System.Web.UI.WebControls.Unit.Empty ? "" : objectString + ".Height = '" + style.Height.ToString().ToLower() + "'" + System.Environment.NewLine) +
 
                 (style.HorizontalAlign == System.Web.UI.WebControls.HorizontalAlign.NotSet ? "" : objectString + ".HorizontalAlign = '" + style.HorizontalAlign.ToString().ToLower() + "'" + System.Environment.NewLine) +
 
-                (style.VerticalAlign == System.Web.UI.WebControls.VerticalAlign.NotSet ? "" : objectString + ".VerticalAlign = " + style.VerticalAlign.ToString().ToLower() + System.Environment.NewLine) +
-                (style.Width == System.Web.UI.WebControls.Unit.Empty ? "" : objectString + ".Width = " + style.Width.ToString().ToLower() + System.Environment.NewLine) +
+                (style.VerticalAlign == System.Web.UI.WebControls.VerticalAlign.NotSet ? "" : objectString + ".VerticalAlign = '" + style.VerticalAlign.ToString().ToLower() + "'" + System.Environment.NewLine) +
+                (style.Width == System.Web.UI.WebControls.Unit.Empty ? "" : objectString + ".Width = '" + style.Width.ToString().ToLower() + "'" + System.Environment.NewLine) +
                 (objectString + ".Wrap = " + style.Wrap.ToString().ToLower() + System.Environment.NewLine);
         }
 
@@ -823,7 +822,7 @@ namespace SydaNia
             navigatorFirstTableRow_FirstCell.ApplyStyle(SearchStyle);
 
             Image searchButton = new Image();
-            searchButton.ImageUrl = IMGPath + "images/sp_icoSearch.gif";
+            searchButton.ImageUrl = IMGPath + "sp_icoSearch.gif";
             searchButton.ImageAlign = ImageAlign.AbsMiddle;
             searchButton.Style.Add("cursor", "pointer");
 
@@ -848,7 +847,7 @@ namespace SydaNia
             navigatorSecondTableRow_FirstCell.HorizontalAlign = HorizontalAlign.Left;
 
             Image refreshButton = new Image();
-            refreshButton.ImageUrl = IMGPath + "images/refresh.gif";
+            refreshButton.ImageUrl = IMGPath + "refresh.gif";
             refreshButton.ImageAlign = ImageAlign.AbsMiddle;
             refreshButton.Style.Add("cursor", "pointer");
 
