@@ -1,0 +1,44 @@
+using System;
+using System.Data;
+using System.IO;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using Xunit;
+
+using SydaNia;
+
+namespace SydaNia.Tests
+{
+    public class DesignTimeRenderTests
+    {
+        [Fact]
+        public void WithoutARequestTheGroupByBarTheNavigatorAndTheGridAreRendered()
+        {
+            DataTable table = new DataTable("Products");
+            table.Columns.Add("Name", typeof(string));
+            table.Rows.Add("Apple");
+
+            SDXGrid grid = new SDXGrid();
+            grid.ID = "Grid";
+            grid.ResourcePath = "sdxgrid";
+            grid.AutoGenerateColumns = false;
+            BoundField field = new BoundField();
+            field.DataField = "Name";
+            field.HeaderText = "Product";
+            grid.Columns.Add(field);
+            grid.DataSource = table;
+            grid.DataBind();
+
+            StringWriter writer = new StringWriter();
+            grid.RenderControl(new HtmlTextWriter(writer));
+            string html = writer.ToString();
+
+            Assert.Contains("Drag Here...", html);
+            Assert.Contains("src=\"sdxgrid/images/sp_icoSearch.gif\"", html);
+            Assert.Contains("src=\"sdxgrid/images/refresh.gif\"", html);
+            Assert.Contains("Product", html);
+            Assert.Contains("Apple", html);
+            Assert.True(html.IndexOf("Drag Here...") < html.IndexOf("refresh.gif") && html.IndexOf("refresh.gif") < html.IndexOf("Apple"));
+        }
+    }
+}
