@@ -43,4 +43,10 @@ async function settled(grid) {
   for (let tries = 0; tries < 200 && grid.Saving; tries++) await new Promise((resolve) => setTimeout(resolve, 50));
 }
 
-module.exports = { start, open, settled };
+// The grid's body rows as their cells' texts, the selector cell left out; a row that starts a group as its one text.
+function rows(dom) {
+  return [...dom.window.document.querySelectorAll('#Grid_SDXGrid_Table tbody tr')].map((row) =>
+    row.cells.length == 1 ? row.cells[0].textContent : [...row.cells].slice(1).map((cell) => cell.querySelector('input[type=checkbox]') ? cell.firstChild.checked : cell.textContent));
+}
+
+module.exports = { start, open, settled, rows };
