@@ -94,3 +94,39 @@ test('a change that the page does not take stays pending', async () => {
   assert.strictEqual(sql.window.Grid.Datas.GetChanges()[0].State, 'Modified');
   sql.window.close();
 });
+
+test('Escape drops an edit, the row shows EditItemStyle while it is open, and an AutoIncrement cell opens no editor', async () => {
+  const dom = await open(site.url), name = rows(dom)[4][1];
+  body(dom).rows[4].cells[2].click();
+  assert.strictEqual(body(dom).rows[4].style.backgroundColor, 'lightyellow');
+  const editor = body(dom).rows[4].cells[2].firstChild;
+  editor.value = 'Other';
+  editor.dispatchEvent(new dom.window.KeyboardEvent('keydown', { key: 'Escape' }));
+  assert.strictEqual(rows(dom)[4][1], name);
+  assert.strictEqual(body(dom).rows[4].style.backgroundColor, '');
+  body(dom).rows[4].cells[1].click();
+  assert.strictEqual(body(dom).rows[4].cells[1].querySelector('input'), null);
+  assert.strictEqual(dom.window.Grid.Datas.GetChanges().length, 0);
+  dom.window.close();
+});
+
+test('a date that is no date and a value that another row holds in a Unique column are refused', async () => {
+  const dom = await open(site.url);
+  edit(dom, 0, 3, '2024-02-30');
+  assert.match(dom.alerts[0], /Added: "2024-02-30" is not a date/);
+  dom.window.Grid.Columns.Items[1].Unique = true;
+  edit(dom, 0, 2, rows(dom)[1][1]);
+  assert.match(dom.alerts[1], /is already held by another row/);
+  assert.strictEqual(dom.window.Grid.Datas.GetChanges().length, 0);
+  dom.window.close();
+});
+
+test('with AllowEdit, AllowAdd and AllowDelete false no editor opens and no link is there', async () => {
+  const dom = await open(site.url), grid = dom.window.Grid;
+  grid.AllowEdit = grid.AllowAdd = grid.AllowDelete = false;
+  grid.Draw();
+  body(dom).rows[0].cells[2].click();
+  assert.strictEqual(body(dom).rows[0].cells[2].querySelector('input'), null);
+  assert.strictEqual(dom.window.document.querySelector('#Grid_SDXGrid_Table a'), null);
+  dom.window.close();
+});

@@ -28,7 +28,7 @@ SDXEvents.prototype.AttachHeader = function (column, cell)
     if (grid.AllowSorting)
         SDXAddEvent(cell, "click", function () { grid.RowView.Sort(column); grid.Draw(); });
     if (grid.AllowGroupBy)
-        SDXAddEvent(cell, "mousedown", function (event) { grid.GroupByDrager.Begin(column, event); });
+        SDXAddEvent(cell, "mousedown", function () { grid.GroupByDrager.Begin(column); });
     if (grid.AllowResize)
     {
         var handle = SDXCreate("span", cell);

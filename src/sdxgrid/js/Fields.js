@@ -90,6 +90,7 @@ sdxBooleanField.Draw = function (cell, value)
 {
     var box = this.CreateEditor(value);
     box.disabled = true;
+    box.style.pointerEvents = "none";
     cell.appendChild(box);
 };
 sdxBooleanField.CreateEditor = function (value)

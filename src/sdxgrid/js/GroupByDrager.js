@@ -5,10 +5,9 @@ function SDXGroupByDrager(grid)
     this.Column = null;
 }
 
-SDXGroupByDrager.prototype.Begin = function (column, event)
+SDXGroupByDrager.prototype.Begin = function (column)
 {
     this.Column = column;
-    event.preventDefault();
 };
 
 SDXGroupByDrager.prototype.Move = function (event)

@@ -12,7 +12,7 @@ function SDXRow(grid, data, index, body, columns)
     SDXAddEvent(this.Selector, "click", function () { grid.Rows.Select(row); });
     SDXAddEvent(this.Selector, "dblclick", function () { if (grid.AllowEditTemplate) grid.Tables.ShowTemplate(row); });
     if (grid.AllowDelete)
-        SDXCreateLink(this.Selector, sdxLanguage.Delete, function () { grid.DeleteData(data); });
+        SDXCreateLink(this.Selector, sdxLanguage.Delete, function () { grid.DeleteData(data); }).className = "SDXGridDelete";
     this.Cells = [];
     for (var i = 0; i < columns.length; i++)
         this.Cells.push(new SDXCell(this, columns[i]));
