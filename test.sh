@@ -4,4 +4,4 @@ set -eu
 cd "$(dirname "$0")"
 dotnet build src/SDXGrid.csproj -nologo -v q
 dotnet test tests -nologo
-cd tests && npm ci --no-audit --no-fund && node --test
+cd tests && npm ci --no-audit --no-fund && node --test --test-concurrency=1

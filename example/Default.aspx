@@ -58,6 +58,7 @@
     <form id="Form" runat="server">
         <sdx:SDXGrid ID="Grid" runat="server" ResourcePath="sdxgrid" AutoGenerateColumns="false" DataMember="Products"
             AllowPaging="true" PageSize="5" AllowSorting="true" AllowEditTemplate="true" OnOnUpdate="Grid_Update">
+            <RowStyle Height="20px" />
             <EditRowStyle BackColor="LightYellow" />
             <Columns>
                 <asp:BoundField DataField="ID" HeaderText="ID" />

@@ -32,6 +32,7 @@ test('the styles that the server sends land on the parts they name', () => {
   assert.strictEqual(table.rows[0].style.fontSize, '10pt');
   assert.strictEqual(table.getAttribute('rules'), 'all');
   assert.strictEqual(table.rows[1].cells[0].style.backgroundColor, 'gray');
+  assert.strictEqual(table.rows[1].style.height, '20px');
 });
 
 test('a click on a selector cell selects that row and unselects the one before', () => {

@@ -15,7 +15,7 @@ SDXNavigator.prototype.Draw = function (parent)
         searchCell.colSpan = 2;
         searchCell.style.textAlign = "center";
         styles.SearchStyle.Apply(searchCell);
-        var image = SDXCreateImage(grid, searchCell, "sp_icoSearch.gif", function () { search(); });
+        SDXCreateImage(grid, searchCell, "sp_icoSearch.gif", function () { search(); });
         var box = SDXCreate("input", searchCell);
         box.type = "text";
         box.style.width = "100px";
