@@ -63,7 +63,10 @@ SDXRowView.prototype.GetItems = function ()
     var last = grid.AllowPaging ? Math.min(first + grid.RowLimit, datas.length) : datas.length;
     for (var i = 0; i < datas.length; i++)
         for (var level = 0; level < this.GroupColumns.length; level++)
-            counts[this.GroupKey(datas[i], level)] = (counts[this.GroupKey(datas[i], level)] || 0) + 1;
+        {
+            var key = this.GroupKey(datas[i], level);
+            counts[key] = (counts[key] || 0) + 1;
+        }
     for (var i = first; i < last; i++)
     {
         for (var level = 0; level < this.GroupColumns.length; level++)
