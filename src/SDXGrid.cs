@@ -367,6 +367,8 @@ namespace SydaNia
 
             else if (column.DataType == typeof(System.DateTime))
             {
+                if (value == "")
+                    return DBNull.Value;
                 return DateTime.Parse(value);
             }
             
@@ -506,7 +508,7 @@ namespace SydaNia
 
         private string ConvertToHtmlData(string data)
         {
-            return HttpUtility.HtmlEncode(data.Replace(Environment.NewLine, "\\n").Replace("\"", "\\\""));
+            return HttpUtility.JavaScriptStringEncode(data);
         }
 
         private string ConvertToHtmlData(DataRow row, DataColumn column)

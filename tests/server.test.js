@@ -1,6 +1,6 @@
 const { test, before, after } = require('node:test');
 const assert = require('node:assert');
-const { start } = require('./harness');
+const { start, open } = require('./harness');
 
 let site;
 before(async () => { site = await start(); });
@@ -16,9 +16,9 @@ function save(url) {
     columns.map(([name, type]) => '<Column><Name>' + name + '</Name><DataType>' + type + '</DataType></Column>').join('') + '</Columns>' +
     rowXml('ModifiedOriginalData', [1, 'Apple', '2024-01-15', 'true', 1], 0) +
     rowXml('ModifiedOriginalData', [3, 'Rye Loaf', '2024-03-21', 'false', 3], 2) +
-    rowXml('Modified', [1, 'Green <Apple>', '2024-01-16', 'false', 2], 0) +
+    rowXml('Modified', [1, 'Green <Apple>\n\\', '2024-01-16', 'false', 2], 0) +
     '<Deleted><SDXGridRowIndex>2</SDXGridRowIndex></Deleted>' +
-    rowXml('Added', [9, 'Fig', null, 'true', 1], 8) + '</DataSet>';
+    rowXml('Added', [9, 'Fig', '', 'true', null], 8) + '</DataSet>';
   const envelope = '<JLXGridResponse><Update><Params><Param><![CDATA[' + diffgram + ']]></Param></Params></Update></JLXGridResponse>';
   return fetch(url, { method: 'POST', headers: { 'Content-Type': 'application/x-www-form-urlencoded' }, body: '<?xml version="1.0"?>' + encodeURIComponent(envelope) })
     .then((response) => response.text());
@@ -27,7 +27,7 @@ function save(url) {
 test('Default.aspx carries the rows and the columns of its DataSet', async () => {
   const html = await (await fetch(site.url)).text();
   assert.match(html, /Grid\.Datas\.InsertData\(new Array\(1,"Apple",new Date\(2024,0,15\),1,1\)\)/);
-  assert.match(html, /"Salt &amp; Pepper"/);
+  assert.match(html, /"Salt & Pepper"/);
   assert.match(html, /optionsx\[1\]\[1\] = "Spices"[\s\S]*InsertColumn\( sdxSelectboxField,"CategoryID"/);
   assert.match(html, /InsertColumn\( sdxDateField,"Added"/);
 });
@@ -41,9 +41,12 @@ test('Sql.aspx carries the rows that its SqlDataSource selects', async () => {
 test('a saved change set answers true and the next page shows it', async () => {
   assert.strictEqual(await save(site.url), 'true\n');
   const html = await (await fetch(site.url)).text();
-  assert.match(html, /new Array\(1,"Green &lt;Apple&gt;",new Date\(2024,0,16\),0,2\)/);
+  assert.match(html, /new Array\(1,"Green \\u003cApple\\u003e\\n\\\\",new Date\(2024,0,16\),0,2\)/);
   assert.doesNotMatch(html, /Rye Loaf/);
-  assert.match(html, /new Array\(9,"Fig",null,1,1\)/);
+  assert.match(html, /new Array\(9,"Fig",null,1,0\)/);
+  const dom = await open(site.url);
+  assert.strictEqual(dom.window.Grid.Datas.Items[0].Values[1], 'Green <Apple>\n\\');
+  dom.window.close();
 });
 
 test('a page with no OnUpdate handler does not answer true', async () => {

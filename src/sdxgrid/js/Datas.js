@@ -18,8 +18,6 @@ function SDXDatas(grid)
 
 SDXDatas.prototype.InsertData = function (values)
 {
-    for (var i = 0; i < values.length; i++)
-        if (typeof values[i] == "string") values[i] = SDXDecodeHtml(values[i]);
     return this.NewData(values);
 };
 

@@ -25,14 +25,6 @@ function SDXCreateImage(grid, parent, fileName, handler)
     return image;
 }
 
-// The server HTML-encodes the strings it sends; the grid shows them as they were typed.
-function SDXDecodeHtml(text)
-{
-    var area = document.createElement("textarea");
-    area.innerHTML = text;
-    return area.value;
-}
-
 function SDXFormatDate(date)
 {
     var month = date.getMonth() + 1, day = date.getDate();
