@@ -88,7 +88,7 @@ namespace SydaNia
             get
             {
 
-                if (resourcePath == string.Empty) return "sdxgrid";
+                if (resourcePath == string.Empty) return "sdxgrid/";
                 if (resourcePath.ToString().EndsWith("/") || resourcePath.ToString().EndsWith("\\")) return resourcePath;
                 return resourcePath + "/";
             }
@@ -102,7 +102,7 @@ namespace SydaNia
         {
             get
             {
-                  return (resourcePath + "/js/");
+                  return (ResourcePath + "js/");
             }
         }
 
@@ -110,7 +110,7 @@ namespace SydaNia
         {
             get
             {
-                    return (resourcePath + "/css/");
+                    return (ResourcePath + "css/");
             }
         }
 
@@ -118,7 +118,7 @@ namespace SydaNia
         {
             get
             {
-                    return (resourcePath + "/images/");
+                    return (ResourcePath + "images/");
             }
         }
 
@@ -995,6 +995,10 @@ namespace SydaNia
                         else
                             dataTable = ((DataSet)dataSource).Tables[0];
                     }
+                    else if (dataSource is DataTable)
+                    {
+                        dataTable = (DataTable)dataSource;
+                    }
                     else
                     {
                         dataTable = ((DataView)dataSource).Table;
@@ -1012,9 +1016,9 @@ namespace SydaNia
                     }
 
                     jsControlsString +=
-                        ClientID + ".DataSetName = '" + dataTable.DataSet.DataSetName + "'" + Environment.NewLine +
+                        ClientID + ".DataSetName = '" + (dataTable.DataSet == null ? "" : dataTable.DataSet.DataSetName) + "'" + Environment.NewLine +
                         ClientID + ".DataSetTableName = '" + dataTable.TableName + "'" + Environment.NewLine +
-                        ClientID + ".DataSetNamespace = '" + dataTable.DataSet.Namespace + "'" + Environment.NewLine +
+                        ClientID + ".DataSetNamespace = '" + (dataTable.DataSet == null ? "" : dataTable.DataSet.Namespace) + "'" + Environment.NewLine +
 
                         ClientID + ".Datas.AcceptChanges()" + Environment.NewLine +
                         ClientID + ".Initialize()" + Environment.NewLine +

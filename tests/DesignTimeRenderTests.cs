@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.IO;
+using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using Xunit;
@@ -39,6 +40,39 @@ namespace SydaNia.Tests
             Assert.Contains("Product", html);
             Assert.Contains("Apple", html);
             Assert.True(html.IndexOf("Drag Here...") < html.IndexOf("refresh.gif") && html.IndexOf("refresh.gif") < html.IndexOf("Apple"));
+        }
+
+        [Fact]
+        public void InARequestADataTableIsWrittenAsScriptThatLoadsFromTheDefaultResourcePath()
+        {
+            DataTable table = new DataTable("Products");
+            table.Columns.Add("Name", typeof(string));
+            table.Rows.Add("Apple");
+
+            SDXGrid grid = new SDXGrid();
+            grid.ID = "Grid";
+            grid.ClientIDMode = ClientIDMode.Static;
+            grid.AutoGenerateColumns = false;
+            BoundField field = new BoundField();
+            field.DataField = "Name";
+            grid.Columns.Add(field);
+            grid.DataSource = table;
+
+            StringWriter writer = new StringWriter();
+            HttpContext.Current = new HttpContext(new HttpRequest("", "http://localhost/", ""), new HttpResponse(writer));
+            try
+            {
+                grid.RenderControl(new HtmlTextWriter(writer));
+            }
+            finally
+            {
+                HttpContext.Current = null;
+            }
+            string html = writer.ToString();
+
+            Assert.Contains("<link href=\"sdxgrid/css/style.css\"", html);
+            Assert.Contains("src=\"sdxgrid/js/SDXGrid.js\"", html);
+            Assert.Contains("Grid.Datas.InsertData(new Array(\"Apple\"))", html);
         }
     }
 }
