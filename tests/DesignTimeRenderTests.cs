@@ -12,8 +12,8 @@ namespace SydaNia.Tests
 {
     public class DesignTimeRenderTests
     {
-        [Fact]
-        public void WithoutARequestTheGroupByBarTheNavigatorAndTheGridAreRendered()
+        // A grid of one column, Name headed Product, over a DataTable of one row, Apple.
+        private static SDXGrid NewGrid()
         {
             DataTable table = new DataTable("Products");
             table.Columns.Add("Name", typeof(string));
@@ -21,13 +21,20 @@ namespace SydaNia.Tests
 
             SDXGrid grid = new SDXGrid();
             grid.ID = "Grid";
-            grid.ResourcePath = "sdxgrid";
             grid.AutoGenerateColumns = false;
             BoundField field = new BoundField();
             field.DataField = "Name";
             field.HeaderText = "Product";
             grid.Columns.Add(field);
             grid.DataSource = table;
+            return grid;
+        }
+
+        [Fact]
+        public void WithoutARequestTheGroupByBarTheNavigatorAndTheGridAreRendered()
+        {
+            SDXGrid grid = NewGrid();
+            grid.ResourcePath = "sdxgrid";
             grid.DataBind();
 
             StringWriter writer = new StringWriter();
@@ -45,18 +52,8 @@ namespace SydaNia.Tests
         [Fact]
         public void InARequestADataTableIsWrittenAsScriptThatLoadsFromTheDefaultResourcePath()
         {
-            DataTable table = new DataTable("Products");
-            table.Columns.Add("Name", typeof(string));
-            table.Rows.Add("Apple");
-
-            SDXGrid grid = new SDXGrid();
-            grid.ID = "Grid";
+            SDXGrid grid = NewGrid();
             grid.ClientIDMode = ClientIDMode.Static;
-            grid.AutoGenerateColumns = false;
-            BoundField field = new BoundField();
-            field.DataField = "Name";
-            grid.Columns.Add(field);
-            grid.DataSource = table;
 
             StringWriter writer = new StringWriter();
             HttpContext.Current = new HttpContext(new HttpRequest("", "http://localhost/", ""), new HttpResponse(writer));
