@@ -381,13 +381,13 @@ namespace SydaNia
         {
             if (HttpContext.Current.Request.Form.ToString().IndexOf("JLXGridResponse") > 0)
             {
-                XmlDocument v_jsonDocument = new XmlDocument();
-                v_jsonDocument.XmlResolver = null;
-                string v_jsonString = HttpContext.Current.Server.UrlDecode(HttpContext.Current.Request.Form.ToString());
+                XmlDocument v_responseXmlDocument = new XmlDocument();
+                v_responseXmlDocument.XmlResolver = null;
+                string v_responseString = HttpContext.Current.Server.UrlDecode(HttpContext.Current.Request.Form.ToString());
 
-                v_jsonDocument.LoadXml(v_jsonString);
+                v_responseXmlDocument.LoadXml(v_responseString);
 
-                string v_diffgram = v_jsonDocument.ChildNodes[1].ChildNodes[0].ChildNodes[0].ChildNodes[0].InnerText;
+                string v_diffgram = v_responseXmlDocument.ChildNodes[1].ChildNodes[0].ChildNodes[0].ChildNodes[0].InnerText;
                 v_diffgram = v_diffgram.Replace("<![CDATA_BEGIN[", "<![CDATA[").Replace("]]END>", "]]>");
                 
                 XmlDocument v_diffXmlDocument = new XmlDocument();
@@ -435,15 +435,15 @@ namespace SydaNia
 
                 v_dataTable.AcceptChanges();
 
-                //diffgramdaki modified columnlar originaldatalara işleniyor
-                XmlNodeList v_modifiedColumns = v_diffXmlDocument.SelectNodes("DataSet/Modified");
+                //diffgramdaki modified satırlar originaldatalara işleniyor
+                XmlNodeList v_modifiedRows = v_diffXmlDocument.SelectNodes("DataSet/Modified");
 
-                if (v_modifiedColumns.Count > 0)
+                if (v_modifiedRows.Count > 0)
                 {
 
-                    for (int i = 0; i < v_modifiedColumns.Count; i++)
+                    for (int i = 0; i < v_modifiedRows.Count; i++)
                     {
-                        XmlNode v_currentXmlNode = v_modifiedColumns[i];
+                        XmlNode v_currentXmlNode = v_modifiedRows[i];
                         DataRow v_dataRow = v_dataTable.Select("SDXGridRowIndex='" + v_currentXmlNode["SDXGridRowIndex"].InnerText.Replace("'", "''") + "'")[0];
 
                         foreach (DataColumn v_currentColumn in v_dataTable.Columns)
@@ -457,27 +457,27 @@ namespace SydaNia
 
                 }
 
-                //diffgramdaki delete columnlar siliniyor
-                XmlNodeList v_deletedColumns = v_diffXmlDocument.SelectNodes("DataSet/Deleted");
+                //diffgramdaki delete satırlar siliniyor
+                XmlNodeList v_deletedRows = v_diffXmlDocument.SelectNodes("DataSet/Deleted");
 
-                if (v_deletedColumns.Count > 0)
+                if (v_deletedRows.Count > 0)
                 {
-                    for (int i = 0; i < v_deletedColumns.Count; i++)
+                    for (int i = 0; i < v_deletedRows.Count; i++)
                     {
-                        XmlNode v_currentXmlNode = v_deletedColumns[i];
+                        XmlNode v_currentXmlNode = v_deletedRows[i];
                         DataRow v_dataRow = v_dataTable.Select("SDXGridRowIndex='" + v_currentXmlNode["SDXGridRowIndex"].InnerText.Replace("'", "''") + "'")[0];
                         v_dataRow.Delete();
                     }
                 }
 
-                ////diffgramdaki added columnlar yukarıda eklenen kolonlar ile update ediliyor
-                XmlNodeList v_addedColumns = v_diffXmlDocument.SelectNodes("DataSet/Added");
+                ////diffgramdaki added satırlar yukarıda eklenen kolonlar ile update ediliyor
+                XmlNodeList v_addedRows = v_diffXmlDocument.SelectNodes("DataSet/Added");
 
-                if (v_addedColumns.Count > 0)
+                if (v_addedRows.Count > 0)
                 {
-                    for (int i = 0; i < v_addedColumns.Count; i++)
+                    for (int i = 0; i < v_addedRows.Count; i++)
                     {
-                        XmlNode v_currentXmlNode = v_addedColumns[i];
+                        XmlNode v_currentXmlNode = v_addedRows[i];
                         DataRow v_dataRow = v_dataTable.NewRow();
 
                         foreach (DataColumn v_currentColumn in v_dataTable.Columns)
@@ -493,8 +493,7 @@ namespace SydaNia
 
                 }
 
-                OnUpdateEventArgs v_settingevent = new OnUpdateEventArgs(v_dataTable.DataSet);
-                E_OnUpdate(v_settingevent);
+                E_OnUpdate(new OnUpdateEventArgs(v_dataTable.DataSet));
 
                 HttpContext.Current.Response.End();
             }
