@@ -1,8 +1,6 @@
 using System;
 using System.Data;
 
-using SydaNia;
-
 namespace SydaNia
 {
 	public class OnUpdateEventArgs: EventArgs

@@ -89,7 +89,7 @@ namespace SydaNia
             {
 
                 if (resourcePath == string.Empty) return "sdxgrid/";
-                if (resourcePath.ToString().EndsWith("/") || resourcePath.ToString().EndsWith("\\")) return resourcePath;
+                if (resourcePath.EndsWith("/") || resourcePath.EndsWith("\\")) return resourcePath;
                 return resourcePath + "/";
             }
             set
@@ -321,8 +321,8 @@ namespace SydaNia
                 {
                     if (typeof(AccessDataSource) == v_DataSourceObject.GetType())
                     {
-                        AccessDataSource v_sqlDataSource = (AccessDataSource)v_DataSourceObject;
-                        v_returnObject = v_sqlDataSource.Select(new DataSourceSelectArguments());
+                        AccessDataSource v_accessDataSource = (AccessDataSource)v_DataSourceObject;
+                        v_returnObject = v_accessDataSource.Select(new DataSourceSelectArguments());
                     }
                     else if (typeof(SqlDataSource) == v_DataSourceObject.GetType())
                     {
@@ -637,7 +637,7 @@ namespace SydaNia
                 gridColumn += "gridColumn.AutoIncrementStep = " + column.AutoIncrementStep.ToString()+ Environment.NewLine;
                 gridColumn += "gridColumn.DefaultValue = '" + column.DefaultValue.ToString() + "'" + Environment.NewLine;
                 gridColumn += "gridColumn.DataType = '" + column.DataType.ToString() + "'" + Environment.NewLine;
-                gridColumn += "gridColumn.ColumnName = '" + column.ColumnName.ToString() + "'" + Environment.NewLine;
+                gridColumn += "gridColumn.ColumnName = '" + column.ColumnName + "'" + Environment.NewLine;
                 gridColumn += "gridColumn.ReadOnly = " + dataGridColumn.ReadOnly.ToString().ToLower() + Environment.NewLine;
                 gridColumn += "gridColumn.Visible = " + dataGridColumn.Visible.ToString().ToLower() + Environment.NewLine;
                 gridColumn += "gridColumn.Unique = " + column.Unique.ToString().ToLower() + Environment.NewLine;
@@ -687,7 +687,7 @@ namespace SydaNia
             (style.BorderStyle == System.Web.UI.WebControls.BorderStyle.NotSet ? "" : objectString + ".BorderStyle = '" + style.BorderStyle.ToString().ToLower() + "'" + System.Environment.NewLine) +
             (style.BorderWidth == System.Web.UI.WebControls.Unit.Empty ? "" : objectString + ".BorderWidth = '" + style.BorderWidth.ToString().ToLower() + "'" + System.Environment.NewLine) +
 
-            (style.CssClass == "" ? "" : objectString + ".CssClass = '" + style.CssClass.ToString().ToLower() + "'" + System.Environment.NewLine) +
+            (style.CssClass == "" ? "" : objectString + ".CssClass = '" + style.CssClass.ToLower() + "'" + System.Environment.NewLine) +
             GetFontHTML(style.Font, objectString + ".Font") +
             (style.ForeColor == System.Drawing.Color.Empty ? "" : objectString + ".ForeColor = '" + GetColorString(style.ForeColor) + "'" + System.Environment.NewLine) +
 
@@ -709,7 +709,7 @@ namespace SydaNia
             (grid.BorderStyle == System.Web.UI.WebControls.BorderStyle.NotSet ? "" : objectString + ".BorderStyle = '" + grid.BorderStyle.ToString().ToLower() + "'" + System.Environment.NewLine) +
             (grid.BorderWidth == System.Web.UI.WebControls.Unit.Empty ? "" : objectString + ".BorderWidth = '" + grid.BorderWidth.ToString().ToLower() + "'" + System.Environment.NewLine) +
 
-            (grid.CssClass == "" ? "" : objectString + ".CssClass = '" + grid.CssClass.ToString().ToLower() + "'" + System.Environment.NewLine) +
+            (grid.CssClass == "" ? "" : objectString + ".CssClass = '" + grid.CssClass.ToLower() + "'" + System.Environment.NewLine) +
             GetFontHTML(grid.Font, objectString + ".Font") +
             (grid.ForeColor == System.Drawing.Color.Empty ? "" : objectString + ".ForeColor = '" + GetColorString(grid.ForeColor) + "'" + System.Environment.NewLine) +
 
@@ -730,7 +730,7 @@ namespace SydaNia
                 (style.BorderStyle == System.Web.UI.WebControls.BorderStyle.NotSet ? "" : objectString + ".BorderStyle = '" + style.BorderStyle.ToString().ToLower() + "'" + System.Environment.NewLine) +
                 (style.BorderWidth == System.Web.UI.WebControls.Unit.Empty ? "" : objectString + ".BorderWidth = '" + style.BorderWidth.ToString().ToLower() + "'" + System.Environment.NewLine) +
 
-                (style.CssClass == "" ? "" : objectString + ".CssClass = '" + style.CssClass.ToString().ToLower() + "'" + System.Environment.NewLine) +
+                (style.CssClass == "" ? "" : objectString + ".CssClass = '" + style.CssClass.ToLower() + "'" + System.Environment.NewLine) +
                 GetFontHTML(style.Font, objectString + ".Font") +
                 (style.ForeColor == System.Drawing.Color.Empty ? "" : objectString + ".ForeColor = '" + GetColorString(style.ForeColor) + "'" + System.Environment.NewLine) +
 
