@@ -505,16 +505,16 @@ namespace SydaNia
 
         #region HTML Data &  JavaScript Creator
 
-        private string ConvertToHtmlData(string data)
+        private string ConvertToScriptData(string data)
         {
             return HttpUtility.JavaScriptStringEncode(data);
         }
 
-        private string ConvertToHtmlData(DataRow row, DataColumn column)
+        private string ConvertToScriptData(DataRow row, DataColumn column)
         {
             if (column.DataType == typeof(string))
             {
-                return ConvertToHtmlData(row[column].ToString());
+                return ConvertToScriptData(row[column].ToString());
             }
             else if (column.DataType == typeof(DateTime))
             {
@@ -559,11 +559,11 @@ namespace SydaNia
 
                     if (column.DataType == typeof(string))
                     {
-                        datarow += "\"" + ConvertToHtmlData(row, column) + "\",";
+                        datarow += "\"" + ConvertToScriptData(row, column) + "\",";
                     }
                     else
                     {
-                        datarow += ConvertToHtmlData(row, column) + ",";
+                        datarow += ConvertToScriptData(row, column) + ",";
                     }
                 }
             }
@@ -594,8 +594,8 @@ namespace SydaNia
                         {
                             DataRow optionRow = dataRelation.ParentTable.Rows[i];
                             gridColumn += "optionsx[" + i.ToString() + "] = new Array();" + Environment.NewLine;
-                            gridColumn += "optionsx[" + i.ToString() + "][0] = \"" + ConvertToHtmlData(optionRow[0].ToString()) + "\"" + Environment.NewLine;
-                            gridColumn += "optionsx[" + i.ToString() + "][1] = \"" + ConvertToHtmlData(optionRow[1].ToString()) + "\"" + Environment.NewLine;
+                            gridColumn += "optionsx[" + i.ToString() + "][0] = \"" + ConvertToScriptData(optionRow[0].ToString()) + "\"" + Environment.NewLine;
+                            gridColumn += "optionsx[" + i.ToString() + "][1] = \"" + ConvertToScriptData(optionRow[1].ToString()) + "\"" + Environment.NewLine;
                         }
                         //end options
                         gridColumn += "sdxSelectboxField.DataSource = optionsx" + Environment.NewLine;
