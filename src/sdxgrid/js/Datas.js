@@ -18,11 +18,6 @@ function SDXDatas(grid)
 
 SDXDatas.prototype.InsertData = function (values)
 {
-    return this.NewData(values);
-};
-
-SDXDatas.prototype.NewData = function (values)
-{
     var data = new SDXData(values, this.Count++);
     this.Items.push(data);
     return data;

@@ -83,7 +83,7 @@ SDXGrid.prototype.AddData = function ()
             if (value == null || items[j].Values[i] > value) value = items[j].Values[i];
         values.push(columns[i].AutoIncrement ? (value == null ? 0 : value) + columns[i].AutoIncrementStep : value);
     }
-    this.Datas.NewData(values);
+    this.Datas.InsertData(values);
     this.RowView.Page = this.RowView.Pages;
     this.Draw();
     this.Save();
